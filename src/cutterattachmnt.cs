@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class cutterattachmnt : MonoBehaviour {
+	
+	RaycastHit  hit;
+	void Start () {
+		
+	}
+	
+	void Update () {
+		
+		// The ray runs along the object's local right axis and reaches 70 units.
+		Vector3 forward = transform.TransformDirection(Vector3.right);
+		if (Physics.Raycast(transform.position, forward,out hit, 70)  && hit.collider.gameObject.tag=="cutter") {
+			Debug.Log("RayCast Hit startPosition");
+			Debug.DrawLine(transform.position, hit.point, Color.red);
+		}
+	}
+	
+	public void OnTriggerEnter (Collider collisionObject) {	
+		Debug.Log("Trigger detected on cutter with object:"+collisionObject.transform.name+" and with tag:"+collisionObject.transform.tag);
+		if(collisionObject.tag == "cutter"){ 
+			// GameObject.Find returns only active objects. If Cutter or Cutterbn is inactive, Find
+			// returns null and this line throws.
+			GameObject.Find("Cutter").SetActive(true);
+			GameObject.Find("Cutterbn").SetActive(false);
+		}
+	}
+	
+}
