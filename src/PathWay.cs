@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class PathWay : MonoBehaviour
+{
+    public Transform[] nodes;
+    public bool isCircular;
+}
