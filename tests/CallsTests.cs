@@ -19,13 +19,13 @@ public class CallsTests
     public void TimerCountsSecondsAndHoldsWhilePaused()
     {
         Timer timer = StartedTimer();
-        World.Frames(2.5f);
+        Program.Wait(2.5f);
         Assert.Equal(2, timer.GetElapsedTime());
         timer.pause();
-        World.Frames(3);
+        Program.Wait(3);
         Assert.Equal(2, timer.GetElapsedTime());
         timer.resume();
-        World.Frames(1);
+        Program.Wait(1);
         Assert.Equal(3, timer.GetElapsedTime());
         Assert.Equal(3.5f, timer.GetElapsedSeconds(), 2);
         timer.Stop();
@@ -36,7 +36,7 @@ public class CallsTests
     public void TimerIncrementAndDecrementMoveTheStartAndResetWhenTheyOvershoot()
     {
         Timer timer = StartedTimer();
-        World.Frames(10.1f);
+        Program.Wait(10.1f);
         timer.Increment(4);
         Assert.Equal(6, timer.GetElapsedTime());
         timer.Decrement(2);
@@ -54,14 +54,14 @@ public class CallsTests
     {
         Timer timer = StartedTimer();
         timer.SetTimeDuration(5);
-        World.Frames(4.9f);
+        Program.Wait(4.9f);
         Assert.False(timer.Toggle());
-        World.Frames(0.2f);
+        Program.Wait(0.2f);
         Assert.True(timer.Toggle());
         Assert.False(timer.Toggle());
-        World.Frames(4.9f);
+        Program.Wait(4.9f);
         Assert.False(timer.Toggle());
-        World.Frames(0.2f);
+        Program.Wait(0.2f);
         Assert.True(timer.Toggle());
     }
 

@@ -1,15 +1,25 @@
 using System;
+using System.IO;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Clears what one test leaves behind: saved ints, the scripts' statics, time and screen.</summary>
+/// <summary>
+/// Clears what one test leaves behind (the scene, saved ints, the scripts' statics, time and
+/// screen) and plays the example's commands.
+/// </summary>
 static class World
 {
+    /// <summary>What the scripts and stand-ins wrote since the last Reset.</summary>
+    public static StringWriter log;
+
     public static void Reset()
     {
+        Scenes.Register();
+        Engine.Load("Main Menu");
+        Console.SetOut(log = new StringWriter());
         PlayerPrefs.DeleteAll();
         Time.timeScale = 1;
         Screen.width = 800;
@@ -31,11 +41,37 @@ static class World
         }
     }
 
-    public static void Frames(float seconds)
+    public static void Play(params string[] commands)
     {
-        for (int i = 0; i < Math.Round(seconds * 30); i++)
+        foreach (string command in commands)
         {
-            Engine.RunFrame(1 / 30f);
+            Program.Run(command);
         }
+    }
+
+    public static GameObject Get(string name)
+    {
+        return Program.Lookup(name);
+    }
+
+    public static T Get<T>(string name)
+    {
+        return Get(name).GetComponent<T>();
+    }
+
+    /// <summary>Starts level n and runs its first frames.</summary>
+    public static void StartLevel(int n)
+    {
+        Play("set level " + n, "load Gameplay", "wait 0.1");
+    }
+
+    public static bool Active(string name)
+    {
+        return Get(name).activeInHierarchy;
+    }
+
+    public static string Text(string name)
+    {
+        return Get<TextMesh>(name).text;
     }
 }
