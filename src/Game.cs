@@ -78,6 +78,8 @@ public class Game : MonoBehaviour
         rateUsDialog.RateUsButton.TouchDown_Click_Event += RateusButton_OnClickListener;
         rateUsDialog.RateLaterButton.TouchDown_Click_Event += RateLaterButton_OnClickListener;
         rateUsDialog.SetActive(false);
+        objectivesDialog = GameObject.Find("ObjectiveDialog").GetComponent<ObjectiveDialog>();
+        objectivesDialog.SetActive(false);
         text_gametime = GameObject.Find("text_gametime").GetComponent<TextMesh>();
         text_gamecash = GameObject.Find("text_gamecash").GetComponent<TextMesh>();
         GameObject.Find("Black").renderer.material.color = new Color(0f, 0f, 0f, 0f);
