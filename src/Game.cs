@@ -296,7 +296,7 @@ public class Game : MonoBehaviour
         // Progress and cash are saved only when the player beats the highest unlocked level;
         // replaying an earlier level adds 50 to the total in memory, but that total is not written
         // to PlayerPrefs here.
-        if (PlayerPrefs.GetInt("UnlockedLevel") == PlayerPrefs.GetInt("level"))
+        if (PlayerPrefs.GetInt("UnlockedLevel", 1) == PlayerPrefs.GetInt("level"))
         {
             Debug.Log(level);
 
