@@ -328,9 +328,9 @@ public class Game : MonoBehaviour
 		this.gameObject.rigidbody.isKinematic = true;
 		this.gameObject.audio.Stop ();
 		gameoverDialog.ShowLevelSuccess ();
-		// The time shown is computed from the current countdown values rather than read from the
-		// countdown text. Example: mm 4, ss 61, elapsed 20 shows 0:20.
-		gameoverDialog.time.text = (4 - mm) + ":" + (61 - (ss - seconds)) + "";
+		// The time shown is the elapsed seconds as minutes and seconds, whatever the countdown's
+		// start. Example: elapsed 75 shows 1:15.
+		gameoverDialog.time.text = (seconds / 60) + ":" + (seconds % 60) + "";
 		gameoverDialog.cash.text = currentCash + "";
 		gameoverDialog.total_cash.text = GameConstants.totalCash + "";
 
