@@ -18,9 +18,9 @@ public class GameOverDialog : MonoBehaviour
     public GameObject bike;
     private void OnEnable()
     {
-        // The remove-ads object is shown unless "showAds" is exactly 1, so a missing key counts as
-        // showing it.
-        if(PlayerPrefs.GetInt("showAds") != 1)
+        // The remove-ads object is shown unless "removeads" is exactly 1 (saved by
+        // GameConstants.DisableAds), so a missing key counts as showing it.
+        if(PlayerPrefs.GetInt("removeads") != 1)
         {
             removeads.SetActive(true);
         }

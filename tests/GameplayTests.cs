@@ -58,15 +58,15 @@ public class GameplayTests
     [Fact]
     public void TheLevelsExactRingsCompleteItAndOneTooManyNever()
     {
-        PlayerPrefs.SetInt("UnlockedLevel", 1);
-        PlayerPrefs.SetInt("totalcash", 100);
-        WinLevel1();
+        World.StartLevel(1);
+        World.Play("wait 75", "send circle1 OnTriggerEnter bike", "wait 0.1");
         Assert.False(World.Active("circle1"));
         Assert.True(World.Active("GameOverDialog") && World.Active("caption_levelcomplete") && World.Active("NextButton"));
+        Assert.Equal("1:15", World.Text("time"));
         Assert.Equal("50", World.Text("cash"));
-        Assert.Equal("150", World.Text("total_cash"));
+        Assert.Equal("50", World.Text("total_cash"));
         Assert.Equal(2, PlayerPrefs.GetInt("UnlockedLevel"));
-        Assert.Equal(150, PlayerPrefs.GetInt("totalcash"));
+        Assert.Equal(50, PlayerPrefs.GetInt("totalcash"));
 
         World.StartLevel(4);
         World.Play("send circle1 OnTriggerEnter bike", "send fire1 OnTriggerEnter bike", "send fire2 OnTriggerEnter bike",
@@ -79,7 +79,9 @@ public class GameplayTests
     public void TheLastLevelPutsRestartInPlaceOfNextAndAReplaySavesNothing()
     {
         PlayerPrefs.SetInt("UnlockedLevel", 20);
+        PlayerPrefs.SetInt("totalcash", 100);
         World.StartLevel(15);
+        World.Play("wait 20");
         foreach (string ring in new[] { "pentagon1", "pentagon2", "pentagon3", "square1", "square2", "square3", "circle1", "circle2", "fire1", "fire2" })
         {
             World.Play("send " + ring + " OnTriggerEnter bike");
@@ -89,8 +91,10 @@ public class GameplayTests
         Assert.True(World.Active("caption_levelcomplete"));
         Assert.False(over.NextButton.gameObject.activeSelf);
         Assert.Equal(over.NextButton.transform.position, over.RestartButton.transform.position);
+        Assert.Equal("0:20", World.Text("time"));
+        Assert.Equal("150", World.Text("total_cash"));
         Assert.Equal(20, PlayerPrefs.GetInt("UnlockedLevel"));
-        Assert.Equal(0, PlayerPrefs.GetInt("totalcash"));
+        Assert.Equal(100, PlayerPrefs.GetInt("totalcash"));
     }
 
     [Fact]
@@ -199,6 +203,22 @@ public class GameplayTests
         Assert.Equal("chain2", chain.material.name);
         World.Play("wait 0.1");
         Assert.Equal("chain1", chain.material.name);
+    }
+
+    [Fact]
+    public void ObjectiveDialogShowsTheObjectiveAndPausesUntilItsCrossIsTouched()
+    {
+        World.StartLevel(3);
+        Assert.False(World.Active("ObjectiveDialog"));
+        World.Play("send bike ShowObjectiveDialog");
+        Assert.True(World.Active("ObjectiveDialog"));
+        Assert.Equal("3.Drive the bike to the repair shop.", World.Text("ObjectiveDialog"));
+        Assert.Equal(0, Time.timeScale);
+        Assert.False(World.Active("Controller"));
+        World.Play("send CrossButton OnMouseDown");
+        Assert.False(World.Active("ObjectiveDialog"));
+        Assert.Equal(1, Time.timeScale);
+        Assert.True(World.Active("Controller"));
     }
 
     [Fact]
