@@ -139,11 +139,6 @@ namespace UnityEngine
             return gameObject.GetComponent<T>();
         }
 
-        public Component GetComponent(string type)
-        {
-            return gameObject.GetComponent(type);
-        }
-
         internal virtual Component CloneTo(GameObject owner)
         {
             Component copy = (Component)MemberwiseClone();
