@@ -3,7 +3,6 @@
 using System;
 using System.Globalization;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 
 public static class Program
@@ -100,7 +99,7 @@ public static class Program
         if (arg != null)
         {
             Type type = target.GetComponents<MonoBehaviour>()
-                .Select(b => b.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                .Select(b => Engine.Method(b, message))
                 .Where(m => m != null && m.GetParameters().Length == 1)
                 .Select(m => m.GetParameters()[0].ParameterType).FirstOrDefault() ?? typeof(object);
             float number;

@@ -234,7 +234,8 @@ namespace UnityEngine
             }
         }
 
-        internal static MethodInfo Method(MonoBehaviour b, string name)
+        /// <summary>The method that a message of that name reaches on the behaviour, or null.</summary>
+        public static MethodInfo Method(MonoBehaviour b, string name)
         {
             MethodInfo method;
             if (!methods.TryGetValue((b.GetType(), name), out method))
