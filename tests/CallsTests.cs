@@ -81,14 +81,12 @@ public class CallsTests
     [Fact]
     public void DisableAdsSavesTheChoiceHidesTheOfferAndResetClearsTheLevelFlags()
     {
-        World.StartLevel(1);
-        World.Play("send circle1 OnTriggerEnter bike", "wait 0.1");
+        World.WinLevel1();
         Assert.True(World.Active("removeads"));
         GameConstants.DisableAds();
         Assert.False(GameConstants.isAdsEnabled);
         Assert.Equal(1, PlayerPrefs.GetInt("removeads"));
-        World.StartLevel(1);
-        World.Play("send circle1 OnTriggerEnter bike", "wait 0.1");
+        World.WinLevel1();
         Assert.True(World.Active("GameOverDialog"));
         Assert.False(World.Active("removeads"));
         GameConstants.isGameOver = GameConstants.isCrashed = true;

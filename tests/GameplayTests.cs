@@ -9,12 +9,6 @@ public class GameplayTests
         World.Reset();
     }
 
-    private static void WinLevel1()
-    {
-        World.StartLevel(1);
-        World.Play("send circle1 OnTriggerEnter bike", "wait 0.1");
-    }
-
     [Fact]
     public void LevelStartShowsTheLevelItsMissionAndClockWithTheDialogsHidden()
     {
@@ -100,10 +94,10 @@ public class GameplayTests
     [Fact]
     public void RateUsPromptComesOnTheThirdWinAndEverySecondAfterUntilRated()
     {
-        WinLevel1();
-        WinLevel1();
+        World.WinLevel1();
+        World.WinLevel1();
         Assert.False(World.Active("RateUsDialog"));
-        WinLevel1();
+        World.WinLevel1();
         GameOverDialog over = World.Get<GameOverDialog>("GameOverDialog");
         Assert.True(World.Active("RateUsDialog"));
         Assert.False(over.NextButton.gameObject.activeSelf || over.RestartButton.gameObject.activeSelf || over.HomeButton.gameObject.activeSelf);
@@ -111,15 +105,15 @@ public class GameplayTests
         Assert.Equal(0, PlayerPrefs.GetInt("rateus"));
         Assert.False(World.Active("RateUsDialog"));
         Assert.True(over.NextButton.gameObject.activeSelf && over.RestartButton.gameObject.activeSelf && over.HomeButton.gameObject.activeSelf);
-        WinLevel1();
+        World.WinLevel1();
         Assert.False(World.Active("RateUsDialog"));
-        WinLevel1();
+        World.WinLevel1();
         Assert.True(World.Active("RateUsDialog"));
         World.Play("send RateButton OnMouseDown");
         Assert.Equal(-1, PlayerPrefs.GetInt("rateus"));
         Assert.DoesNotContain("rateUsLink", World.log.ToString());
-        WinLevel1();
-        WinLevel1();
+        World.WinLevel1();
+        World.WinLevel1();
         Assert.False(World.Active("RateUsDialog"));
     }
 
@@ -177,7 +171,7 @@ public class GameplayTests
         Assert.Equal(1, Time.timeScale);
         Assert.True(World.Active("CarSelectionScene"));
         Assert.False(World.Active("MainMenuScene"));
-        WinLevel1();
+        World.WinLevel1();
         World.Play("send MenuButton OnMouseDown", "wait 0.1");
         Assert.Equal(1, Application.loadedLevel);
         Assert.True(World.Active("CarSelectionScene"));

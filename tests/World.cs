@@ -65,6 +65,13 @@ static class World
         Play("set level " + n, "load Gameplay", "wait 0.1");
     }
 
+    /// <summary>Starts level 1 and passes its one ring.</summary>
+    public static void WinLevel1()
+    {
+        StartLevel(1);
+        Play("send circle1 OnTriggerEnter bike", "wait 0.1");
+    }
+
     public static bool Active(string name)
     {
         return Get(name).activeInHierarchy;
