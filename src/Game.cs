@@ -261,7 +261,7 @@ public class Game : MonoBehaviour
     }
 
     /// <summary>
-    /// Rolls a minute into seconds when the remaining seconds hit zero. Example: ss 61, elapsed 61,
+    /// Rolls a minute into seconds when the remaining seconds run out. Example: ss 61, elapsed 61,
     /// mm 5 gives ss 121 and mm 4, so the display reads 4:60. With mm already 0 it leaves the
     /// values alone and Update ends the level.
     /// </summary>
@@ -269,14 +269,15 @@ public class Game : MonoBehaviour
     {
         seconds = gameTimer.GetElapsedTime();
         int timer = ss - seconds;
-        // Only an exact zero triggers the borrow; if elapsed time jumps past ss between frames,
-        // the remaining seconds go negative and no minute is borrowed.
-        if (timer == 0)
+        // Borrows a minute for each 60 seconds that the elapsed time has passed ss, so a jump of
+        // several seconds between frames (a stall) still leaves the minutes that remain.
+        while (timer <= 0)
         {
             if (mm != 0)
             {
                 ss += 60;
                 mm -= 1;
+                timer += 60;
             }
             else
             {

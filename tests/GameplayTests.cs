@@ -47,6 +47,11 @@ public class GameplayTests
         Assert.Equal("0:0", World.Text("time"));
         Assert.Equal(0, World.Get("timeupObject").transform.localScale.x, 3);
         Assert.Equal(chain, World.Get<Renderer>("chain").material.name);
+
+        // A stall of 130 s in one frame borrows a minute for each 60 s passed and leaves 2:51.
+        World.StartLevel(1);
+        Engine.RunFrame(130);
+        Assert.Equal("2:51", World.Text("text_gametime"));
     }
 
     [Fact]
