@@ -221,7 +221,7 @@ public class Game : MonoBehaviour
     public void SetCash(int cash)
     {
         currentCash += (int)cash;
-        text_gamecash.text = GameConstants.totalCash + "";
+        text_gamecash.text = currentCash + "";
     }
 
     void Update()
