@@ -153,9 +153,9 @@ public static class Scenes
         lion.cameraFollow2 = Hidden(Make<Camera>("LionCamera2").gameObject);
 
         // The cutter's ray runs along +x, where a cutter-tagged blade lies.
-        Make<cutterattachmnt>("CutterAttachment", null, 0, 500);
-        Make("Cutter");
-        Make("Cutterbn");
+        cutterattachmnt cutter = Make<cutterattachmnt>("CutterAttachment", null, 0, 500);
+        cutter.Cutter = Hidden(Make("Cutter"));
+        cutter.Cutterbn = Make("Cutterbn");
         Make<Collider>("Blade", null, 10, 500).tag = "cutter";
     }
 

@@ -3,6 +3,8 @@ using UnityEngine;
 public class cutterattachmnt : MonoBehaviour {
 	
 	RaycastHit  hit;
+	public GameObject Cutter;
+	public GameObject Cutterbn;
 	void Start () {
 		
 	}
@@ -20,10 +22,8 @@ public class cutterattachmnt : MonoBehaviour {
 	public void OnTriggerEnter (Collider collisionObject) {	
 		Debug.Log("Trigger detected on cutter with object:"+collisionObject.transform.name+" and with tag:"+collisionObject.transform.tag);
 		if(collisionObject.tag == "cutter"){ 
-			// GameObject.Find returns only active objects. If Cutter or Cutterbn is inactive, Find
-			// returns null and this line throws.
-			GameObject.Find("Cutter").SetActive(true);
-			GameObject.Find("Cutterbn").SetActive(false);
+			Cutter.SetActive(true);
+			Cutterbn.SetActive(false);
 		}
 	}
 	
