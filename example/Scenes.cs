@@ -145,8 +145,12 @@ public static class Scenes
         };
         Way_Points lion = Make<Way_Points>("LION", null, 50, -10);
         lion.gameObject.AddComponent<Animation>();
+        lion.gameObject.AddComponent<Animator>();
+        lion.player = lion.transform;
         lion.path = path;
-        lion.objectToMoveTowards = path.nodes[0];
+        // The lion starts on its path at node2, its custom start node.
+        lion.isCustomStart = true;
+        lion.objectToMoveTowards = path.nodes[1];
         lion.speed = 15;
         lion.turnSpeed = 30;
         lion.cameraFollow1 = Make<Camera>("LionCamera1").gameObject;

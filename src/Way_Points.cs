@@ -17,7 +17,7 @@ public class Way_Points : MonoBehaviour
 	public Transform myBike;
 	public Transform player;
 
-	void start ()
+	void Start ()
 	{
 			animator=player.GetComponent<Animator>();
 		follow = false;

@@ -273,6 +273,7 @@ public class GameplayTests
     {
         World.StartLevel(1);
         Way_Points lion = World.Get<Way_Points>("LION");
+        Assert.Equal(1, lion.currentNodeIndex);
         Assert.True(World.Get<Animation>("LION").IsPlaying("run"));
         World.Play("wait 3");
         Assert.Equal(4, lion.currentNodeIndex);
