@@ -108,9 +108,9 @@ public class Way_Points : MonoBehaviour
 							objectToMoveTowards = path.nodes[currentNodeIndex];
 						}
 				}
-				// On a circular path the index wraps to 0 as soon as it reaches the last index.
+				// On a circular path the index wraps to 0 once the last node is reached.
 				// The past-the-end camera swap is then never reached.
-				if(path.isCircular && (path.nodes.Length-1) == currentNodeIndex)
+				if(path.isCircular && path.nodes.Length == currentNodeIndex)
 				{
 						currentNodeIndex = 0;
 						objectToMoveTowards = path.nodes[currentNodeIndex];

@@ -289,14 +289,15 @@ public class GameplayTests
         Way_Points lion = World.Get<Way_Points>("LION");
         lion.path.isCircular = true;
         World.Play("wait 3");
-        Assert.True(lion.currentNodeIndex < 3);
+        Assert.True(lion.currentNodeIndex < 4);
         Assert.True(World.Active("LionCamera1"));
         World.Play("send LION setNewPath LionPath");
         Vector3 at = lion.transform.position;
         World.Play("wait 0.5");
         Assert.Equal(at, lion.transform.position);
-        World.Play("send LION setCustomStartNode node3", "wait 0.1");
+        World.Play("send LION setCustomStartNode node3");
         Assert.Equal(2, lion.currentNodeIndex);
+        World.Play("wait 0.1");
         Assert.NotEqual(at, lion.transform.position);
     }
 
