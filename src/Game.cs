@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -56,12 +55,15 @@ public class Game : MonoBehaviour
 		LevelNo.text = "Level " + PlayerPrefs.GetInt("level");
 		GameConstants.Reset();
         missionDialog = GameObject.Find("MissionStatDialog").GetComponent<MissionStatDialog>();
-        missionDialog.OnCompleteEvent += new Action<GameObject>(OnDialougComplete);
+        missionDialog.OnCompleteEvent += OnDialougComplete;
         Time.timeScale = 1;
-        (pauseButton = GameObject.Find("PauseButton").GetComponent<DialogButton>()).TouchDown_Click_Event += PauseButtonClickListener;
+        pauseButton = GameObject.Find("PauseButton").GetComponent<DialogButton>();
+        pauseButton.TouchDown_Click_Event += PauseButtonClickListener;
         siren = GameObject.Find("Siren");
-        (sirenButton = GameObject.Find("SirenButton").GetComponent<DialogButton>()).TouchDown_Click_Event += SirenButtonClickListener;
-        (headLightsButton = GameObject.Find("headLightsButton").GetComponent<DialogButton>()).TouchDown_Click_Event += HeadLightButtonClickListener;
+        sirenButton = GameObject.Find("SirenButton").GetComponent<DialogButton>();
+        sirenButton.TouchDown_Click_Event += SirenButtonClickListener;
+        headLightsButton = GameObject.Find("headLightsButton").GetComponent<DialogButton>();
+        headLightsButton.TouchDown_Click_Event += HeadLightButtonClickListener;
         headLights = GameObject.Find("HeadLight");
         pauseDialog = GameObject.Find("PauseDialog").GetComponent<PauseDialog>();
         pauseDialog.ResumeButton.TouchDown_Click_Event += ResumeButtonClickListener;
@@ -95,7 +97,7 @@ public class Game : MonoBehaviour
         }
         // Cash shown during play starts from the saved total; the in-level counter currentCash
         // begins at zero and replaces it in the text on the first Update.
-        GameConstants.totalCash = PlayerPrefs.GetInt("totalcash", 0) + 0;
+        GameConstants.totalCash = PlayerPrefs.GetInt("totalcash", 0);
         text_gamecash.text = GameConstants.totalCash + "";
         currentCash = 0;
         // The timer runs from here, so elapsed seconds include the time the mission dialog is
@@ -117,7 +119,7 @@ public class Game : MonoBehaviour
     public void ShowObjectiveDialog()
     {
         Objectives obj = GameObject.Find("Objectives").GetComponent<Objectives>();
-        objectivesDialog.CrossButton.TouchDown_Click_Event += new Action<GameObject>(CrossButtonClick);
+        objectivesDialog.CrossButton.TouchDown_Click_Event += CrossButtonClick;
         objectivesDialog.SetText(obj.GetObjectiveTitle());
         Controllers.SetActive(false);
         Time.timeScale = 0;
@@ -156,7 +158,6 @@ public class Game : MonoBehaviour
     {
         missionDialog.SetActive(true);
         string text = string.Empty;
-        int levelno = GameConstants.levelNo + 1;
 		switch (PlayerPrefs.GetInt ("level")) {
 		case 1:
 			text =  "Pass through 1 circle.";
@@ -220,7 +221,7 @@ public class Game : MonoBehaviour
 
     public void SetCash(int cash)
     {
-        currentCash += (int)cash;
+        currentCash += cash;
         text_gamecash.text = currentCash + "";
     }
 
@@ -242,7 +243,7 @@ public class Game : MonoBehaviour
                 // Setting isGameOver stops this block from running again, so the failed panel and
                 // the MissionFailed ad fire once.
                 GameConstants.isGameOver = true;
-                gameoverDialog.time.text = this.text_gametime.text + "";
+                gameoverDialog.time.text = text_gametime.text;
                 gameoverDialog.cash.text = currentCash + "";
 				gameoverDialog.ShowLevelFailed (1,this.gameObject);
                 // The failed caption appears 3 seconds later, after the time-up punch and shrink
@@ -291,13 +292,13 @@ public class Game : MonoBehaviour
 
         // A completed level always pays a flat 50, whatever was collected during play.
         currentCash = 50;
-        GameConstants.totalCash = GameConstants.totalCash + currentCash;
+        GameConstants.totalCash += currentCash;
         GameConstants.isGameOver = true;
         int level = PlayerPrefs.GetInt("level");
         // Progress and cash are saved only when the player beats the highest unlocked level;
         // replaying an earlier level adds 50 to the total in memory, but that total is not written
         // to PlayerPrefs here.
-        if (PlayerPrefs.GetInt("UnlockedLevel", 1) == PlayerPrefs.GetInt("level"))
+        if (PlayerPrefs.GetInt("UnlockedLevel", 1) == level)
         {
             Debug.Log(level);
 
@@ -317,7 +318,7 @@ public class Game : MonoBehaviour
 		{
 			showGameOver ();
 			ShowRateUsDialog ();
-			base.gameObject.GetComponent<BikeGUI> ().enabled = false;
+			gameObject.GetComponent<BikeGUI> ().enabled = false;
 			joy.SetActive (false);
 			check = 1;
 		}
@@ -331,7 +332,7 @@ public class Game : MonoBehaviour
 		gameoverDialog.ShowLevelSuccess ();
 		// The time shown is the elapsed seconds as minutes and seconds, whatever the countdown's
 		// start. Example: elapsed 75 shows 1:15.
-		gameoverDialog.time.text = (seconds / 60) + ":" + (seconds % 60) + "";
+		gameoverDialog.time.text = (seconds / 60) + ":" + (seconds % 60);
 		gameoverDialog.cash.text = currentCash + "";
 		gameoverDialog.total_cash.text = GameConstants.totalCash + "";
 
@@ -343,24 +344,19 @@ public class Game : MonoBehaviour
 			adMobInterstiailCount = 1;
 
 		}
-		base.gameObject.GetComponent<BikeGUI>().enabled = false;
+		gameObject.GetComponent<BikeGUI>().enabled = false;
 		CancelInvoke ("chainAnimation");
 	}
     public void MissionFailed()
     {
         MoPubAds.showAd(MoPubAds._interstitialOnGpEndId);
-        base.gameObject.rigidbody.isKinematic = true;
-        gameoverDialog.time.text = this.text_gametime.text + "";
+        gameObject.rigidbody.isKinematic = true;
+        gameoverDialog.time.text = text_gametime.text;
         gameoverDialog.cash.text = currentCash + "";
         currentCash = 0;
 
-        base.gameObject.GetComponent<BikeGUI>().enabled = false;
+        gameObject.GetComponent<BikeGUI>().enabled = false;
         joy.SetActive(false);
-        if (GameObject.Find("WheelParticle"))
-        {
-            GameObject.Find("WheelParticle").SetActive(false);
-        }
-
         if (GameObject.Find("WheelParticle"))
         {
             GameObject.Find("WheelParticle").SetActive(false);
@@ -379,7 +375,7 @@ public class Game : MonoBehaviour
         this.gameObject.GetComponent<AudioListener>().enabled = false;
         pauseDialog.SetActive(true);
         Controllers.SetActive(false);
-        base.gameObject.GetComponent<BikeGUI>().enabled = false;
+        gameObject.GetComponent<BikeGUI>().enabled = false;
         joy.SetActive(false);
     }
 
@@ -416,7 +412,7 @@ public class Game : MonoBehaviour
         pauseDialog.SetActive(false);
         Controllers.SetActive(true);
         Time.timeScale = 1;
-        base.gameObject.GetComponent<BikeGUI>().enabled = true;
+        gameObject.GetComponent<BikeGUI>().enabled = true;
         joy.SetActive(true);
     }
 
@@ -477,10 +473,7 @@ public class Game : MonoBehaviour
         // Both the in-memory level number and the saved "level" advance; the reloaded scene reads
         // "level" in Start to pick its text and time limit.
         GameConstants.levelNo++;
-        int level1 = 0;
-        level1 = PlayerPrefs.GetInt("level");
-        level1 = level1 + 1;
-        PlayerPrefs.SetInt("level", level1);
+        PlayerPrefs.SetInt("level", PlayerPrefs.GetInt("level") + 1);
         PlayerPrefs.Save();
         gameTimer.reset();
         MoveToNextLevel();
@@ -554,7 +547,7 @@ public class Game : MonoBehaviour
     /// </summary>
     private Timer CreateTimer(int delay_)
     {
-        GameObject timerObj = (GameObject)GameObject.Instantiate(GameObject.Find("Timer").gameObject, Vector3.zero, Quaternion.identity);
+        GameObject timerObj = (GameObject)GameObject.Instantiate(GameObject.Find("Timer"), Vector3.zero, Quaternion.identity);
         Timer script = (Timer)timerObj.GetComponent("Timer");
         script.SetTimeDuration(delay_);
         return script;
