@@ -39,7 +39,7 @@ public class Game : MonoBehaviour
     public Material chainMaterial2;
 	private int check;
     private int materialCount = 1;
-	public static int adMobInterstiailCount = 1;
+	public static int adMobInterstitialCount = 1;
 
     void Awake()
     {
@@ -55,7 +55,7 @@ public class Game : MonoBehaviour
 		LevelNo.text = "Level " + PlayerPrefs.GetInt("level");
 		GameConstants.Reset();
         missionDialog = GameObject.Find("MissionStatDialog").GetComponent<MissionStatDialog>();
-        missionDialog.OnCompleteEvent += OnDialougComplete;
+        missionDialog.OnCompleteEvent += OnDialogComplete;
         Time.timeScale = 1;
         pauseButton = GameObject.Find("PauseButton").GetComponent<DialogButton>();
         pauseButton.TouchDown_Click_Event += PauseButtonClickListener;
@@ -209,7 +209,7 @@ public class Game : MonoBehaviour
         missionDialog.ShowCurrentObjective(text);
     }
 
-    void OnDialougComplete(GameObject sender)
+    void OnDialogComplete(GameObject sender)
     {
     }
 
@@ -338,10 +338,10 @@ public class Game : MonoBehaviour
 
 		// Alternates the static counter between 1 and 2 on each success; it is static, so it
 		// persists across scene reloads.
-		if (adMobInterstiailCount == 1) {
-			adMobInterstiailCount = 2;
-		} else if (adMobInterstiailCount == 2) {
-			adMobInterstiailCount = 1;
+		if (adMobInterstitialCount == 1) {
+			adMobInterstitialCount = 2;
+		} else if (adMobInterstitialCount == 2) {
+			adMobInterstitialCount = 1;
 
 		}
 		gameObject.GetComponent<BikeGUI>().enabled = false;

@@ -8,7 +8,7 @@ public static class GameConstants
 {
     public static int firevalue;
     public static int pentagonvalue;
-    public static int squaerevalue;
+    public static int squarevalue;
     public static int circlevalue;
     public static bool isGameOver;
     public static bool isGamePaused;
@@ -29,7 +29,7 @@ public static class GameConstants
     public static int lastLevelIndex;
     public static bool purchasingWeapon;
     public static bool isAdsEnabled = true;
-	public static int adMobInterstiailCount = 2;
+	public static int adMobInterstitialCount = 2;
 
     public static bool isRestoreButtonDisabled()
     {

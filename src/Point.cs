@@ -11,7 +11,7 @@ public class Point : BasePoint
 	void Start () {
 		check =false;
 		refuel = false;
-		shoping = false;
+		shopping = false;
 		hospital = false;
 		repair= false;
 
@@ -24,7 +24,7 @@ public class Point : BasePoint
 		return base.GetTagging();
 	}
 	public static bool refuel;
-	public static bool shoping;
+	public static bool shopping;
 	public static bool hospital;
 	public static bool repair;
 
@@ -48,7 +48,7 @@ public class Point : BasePoint
 			}
 			if(transform.name=="ShoppingMall_1")
 			{
-				shoping=true;
+				shopping=true;
 				gameObject.SetActive(false);
 			}
 			if(transform.name=="Hospital")

@@ -16,7 +16,7 @@ public class Ring : MonoBehaviour
 				GameConstants.circlevalue++;
 				break;
 			case "square":
-				GameConstants.squaerevalue++;
+				GameConstants.squarevalue++;
 				break;
 			case "pentagon":
 				GameConstants.pentagonvalue++;

@@ -10,7 +10,7 @@ public class Way_Points : MonoBehaviour
 	public float speed;
 	public float turnSpeed;
 	public int currentNodeIndex=0;
-	private Transform currentNodeTrasform;
+	private Transform currentNodeTransform;
 	public bool isCustomStart=false;
 	bool follow=true;
 	Animator animator;
@@ -30,7 +30,7 @@ public class Way_Points : MonoBehaviour
 			}
 			else
 			{
-				currentNodeTrasform=path.nodes[currentNodeIndex].transform;
+				currentNodeTransform=path.nodes[currentNodeIndex].transform;
 			}
 	}
 	
@@ -115,7 +115,7 @@ public class Way_Points : MonoBehaviour
 						currentNodeIndex = 0;
 						objectToMoveTowards = path.nodes[currentNodeIndex];
 					
-						currentNodeTrasform=path.nodes[currentNodeIndex].transform;
+						currentNodeTransform=path.nodes[currentNodeIndex].transform;
 				}
 				
 			
@@ -130,7 +130,7 @@ public class Way_Points : MonoBehaviour
 		path = path_;
 		currentNodeIndex = 0;
 		objectToMoveTowards = path.nodes[currentNodeIndex];
-		currentNodeTrasform=path.nodes[currentNodeIndex].transform;
+		currentNodeTransform=path.nodes[currentNodeIndex].transform;
 		follow = false;
 	}
 	
@@ -146,7 +146,7 @@ public class Way_Points : MonoBehaviour
 								print ("---->customNodeIndex:" + i);
 								currentNodeIndex = i;
 								objectToMoveTowards = path.nodes [i];
-								currentNodeTrasform = objectToMoveTowards.transform;
+								currentNodeTransform = objectToMoveTowards.transform;
 								break;
 						}
 				

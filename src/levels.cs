@@ -13,7 +13,7 @@ public class levels : MonoBehaviour {
 	GameConstants.circlevalue = 0;
 	GameConstants.firevalue = 0;
 	GameConstants.pentagonvalue = 0;
-	GameConstants.squaerevalue = 0;
+	GameConstants.squarevalue = 0;
 	// The bike at selectedCarIndex supplies the Game that completes the mission. The index must
 	// lie within bike.
 	GameObject _temp = bike[GameConstants.selectedCarIndex];
@@ -43,7 +43,7 @@ public class levels : MonoBehaviour {
 			
 			break;
 		case 2: 
-			if(GameConstants.circlevalue == 1 && GameConstants.squaerevalue == 1  )
+			if(GameConstants.circlevalue == 1 && GameConstants.squarevalue == 1  )
 			{    game.MissionComplete();
 			}
 			
@@ -67,18 +67,18 @@ public class levels : MonoBehaviour {
 			
 			break;
 		case 5: 
-			if(GameConstants.squaerevalue == 1 && GameConstants.circlevalue == 1 && GameConstants.pentagonvalue == 1)
+			if(GameConstants.squarevalue == 1 && GameConstants.circlevalue == 1 && GameConstants.pentagonvalue == 1)
 			{    game.MissionComplete();
 			}
 			
 			break;
 		case 6: 
-			if(GameConstants.squaerevalue == 2 && GameConstants.pentagonvalue == 2)
+			if(GameConstants.squarevalue == 2 && GameConstants.pentagonvalue == 2)
 			{    game.MissionComplete();
 			}
 			break;
 		case 7: 
-			if(GameConstants.circlevalue == 3 && GameConstants.squaerevalue == 1)
+			if(GameConstants.circlevalue == 3 && GameConstants.squarevalue == 1)
 			{    game.MissionComplete();
 			}
 			break;
@@ -88,37 +88,37 @@ public class levels : MonoBehaviour {
 			}
 			break;
 		case 9: 
-			if(GameConstants.circlevalue == 1 && GameConstants.squaerevalue == 2 && GameConstants.firevalue == 2)
+			if(GameConstants.circlevalue == 1 && GameConstants.squarevalue == 2 && GameConstants.firevalue == 2)
 			{    game.MissionComplete();
 			}
 			break;
 		case 10: 
-			if(GameConstants.pentagonvalue == 3 && GameConstants.squaerevalue == 2 && GameConstants.firevalue == 1)
+			if(GameConstants.pentagonvalue == 3 && GameConstants.squarevalue == 2 && GameConstants.firevalue == 1)
 			{    game.MissionComplete();
 			}
 			break;
 		case 11: 
-			if(GameConstants.firevalue == 1 && GameConstants.squaerevalue == 2 && GameConstants.circlevalue == 2)
+			if(GameConstants.firevalue == 1 && GameConstants.squarevalue == 2 && GameConstants.circlevalue == 2)
 			{    game.MissionComplete();
 			}
 			break;
 		case 12: 
-			if(GameConstants.pentagonvalue == 1 && GameConstants.squaerevalue == 3 && GameConstants.firevalue == 2)
+			if(GameConstants.pentagonvalue == 1 && GameConstants.squarevalue == 3 && GameConstants.firevalue == 2)
 			{    game.MissionComplete();
 			}
 			break;
 		case 13: 
-			if(GameConstants.pentagonvalue == 1 && GameConstants.squaerevalue == 2 && GameConstants.circlevalue == 1 && GameConstants.firevalue == 2)
+			if(GameConstants.pentagonvalue == 1 && GameConstants.squarevalue == 2 && GameConstants.circlevalue == 1 && GameConstants.firevalue == 2)
 			{    game.MissionComplete();
 			}
 			break;
 		case 14: 
-			if(GameConstants.firevalue == 2 && GameConstants.squaerevalue == 1 && GameConstants.pentagonvalue == 2 && GameConstants.circlevalue == 3)
+			if(GameConstants.firevalue == 2 && GameConstants.squarevalue == 1 && GameConstants.pentagonvalue == 2 && GameConstants.circlevalue == 3)
 			{    game.MissionComplete();
 			}
 			break;
 		case 15: 
-			if(GameConstants.pentagonvalue == 3 && GameConstants.squaerevalue == 3 && GameConstants.circlevalue == 2 && GameConstants.firevalue == 2)
+			if(GameConstants.pentagonvalue == 3 && GameConstants.squarevalue == 3 && GameConstants.circlevalue == 2 && GameConstants.firevalue == 2)
 			{    game.MissionComplete();
 			}
 			break;

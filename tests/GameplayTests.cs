@@ -249,10 +249,10 @@ public class GameplayTests
         {
             World.Play("send " + place + " OnTriggerEnter bike");
         }
-        Assert.True(Point.check && Point.refuel && Point.shoping && Point.hospital && Point.repair);
+        Assert.True(Point.check && Point.refuel && Point.shopping && Point.hospital && Point.repair);
         Assert.False(World.Active("Refuel"));
         World.Play("load Gameplay", "wait 0.1");
-        Assert.False(Point.check || Point.refuel || Point.shoping || Point.hospital || Point.repair);
+        Assert.False(Point.check || Point.refuel || Point.shopping || Point.hospital || Point.repair);
     }
 
     [Fact]
