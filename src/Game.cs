@@ -74,7 +74,7 @@ public class Game : MonoBehaviour
         gameoverDialog = GameObject.Find("GameOverDialog").GetComponent<GameOverDialog>();
         gameoverDialog.RestartButton.TouchDown_Click_Event += RestartButtonClickListener;
         gameoverDialog.NextButton.TouchDown_Click_Event += NextButtonClickListener;
-        gameoverDialog.HomeButton.TouchDown_Click_Event += HomeButtonClickListeners;
+        gameoverDialog.HomeButton.TouchDown_Click_Event += GameOverHomeButtonClickListener;
         gameoverDialog.SetActive(false);
         rateUsDialog = GameObject.Find("RateUsDialog").GetComponent<RateUsDialog>();
         rateUsDialog.RateUsButton.TouchDown_Click_Event += RateusButton_OnClickListener;
@@ -420,7 +420,7 @@ public class Game : MonoBehaviour
     /// This home handler (bound to the game-over panel) shows no ad and loads scene index 1; the
     /// pause-menu handler loads "Main Menu" by name after an ad.
     /// </summary>
-    public void HomeButtonClickListeners(GameObject sender)
+    public void GameOverHomeButtonClickListener(GameObject sender)
     {
         Time.timeScale = 1;
         GameConstants.lastLevelIndex = 1;

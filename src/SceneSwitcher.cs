@@ -32,9 +32,9 @@ public class SceneSwitcher : MonoBehaviour {
 		GameConstants.lastLevelIndex=0;
 		
 	}
-	public void ShowLoading(bool s)
+	public void ShowLoading(bool isShown)
 	{
-				LoadingBackground.SetActive (s);
+				LoadingBackground.SetActive (isShown);
 		
 	}
 	public void LoadMainMenuScene(GameObject currentScene){

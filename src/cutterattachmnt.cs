@@ -12,8 +12,8 @@ public class cutterattachmnt : MonoBehaviour {
 	void Update () {
 		
 		// The ray runs along the object's local right axis and reaches 70 units.
-		Vector3 forward = transform.TransformDirection(Vector3.right);
-		if (Physics.Raycast(transform.position, forward,out hit, 70)  && hit.collider.gameObject.tag=="cutter") {
+		Vector3 right = transform.TransformDirection(Vector3.right);
+		if (Physics.Raycast(transform.position, right,out hit, 70)  && hit.collider.gameObject.tag=="cutter") {
 			Debug.Log("RayCast Hit startPosition");
 			Debug.DrawLine(transform.position, hit.point, Color.red);
 		}
