@@ -46,8 +46,6 @@ public class Way_Points : MonoBehaviour
 				}
 		if (gameObject.name.Equals("Deer new2")) {			
 			gameObject.animation.Play("RunLoop");
-		}if (gameObject.name.Equals("Deer new2")) {			
-			gameObject.animation.Play("RunLoop");
 		}
 		if (gameObject.name.Equals("Wolf") || gameObject.name.Equals("cheetah")||gameObject.name.Equals("cheetah_black") 
 		   ) {			

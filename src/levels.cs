@@ -16,8 +16,7 @@ public class levels : MonoBehaviour {
 	GameConstants.squarevalue = 0;
 	// The bike at selectedCarIndex supplies the Game that completes the mission. The index must
 	// lie within bike.
-	GameObject _temp = bike[GameConstants.selectedCarIndex];
-	game = _temp.GetComponent<Game>();	
+	game = bike[GameConstants.selectedCarIndex].GetComponent<Game>();	
 	
 	
 	levelvalue = PlayerPrefs.GetInt ("level");

@@ -72,7 +72,6 @@ public class objectivedisable : MonoBehaviour
 						levelTxt.transform.GetComponent<TextMesh> ().text = "12.\tDrive to the shopping mall \n" +
 								"Drop these things on destination. \n" +
 								"Go to the destination for sleep.";
-						;
 						break;
 				case 13:
 						levelTxt.transform.GetComponent<TextMesh> ().text = "13.\tDrive to fuel station. \nGo to the hospital to get " +
